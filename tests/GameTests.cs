@@ -43,7 +43,7 @@ public class GameTests
             GameObject.Frame(0.1f);
             GameObject.Frame(0.1f);
             effects += fish.transform.angle > 0 ? "Right\n" : fish.transform.angle < 0 ? "Left\n"
-                : fish.GetComponent<Rigidbody2D>().velocity.x > 0 ? "Top\n" : "Down\n";
+                : fish.GetComponent<Rigidbody2D>().velocity.x == .5f ? "Top\n" : "Down\n";
         }
         Assert.Equal(effects, $"{log}");
         Assert.All(players, p => Assert.Equal(players[0].moves, p.moves));

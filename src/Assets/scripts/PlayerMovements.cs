@@ -48,6 +48,7 @@ public class PlayerMovements : NetworkBehaviour
     [ClientRpc]
     public void RpcSetMoves(int[] moves)
     {
+        this.moves.Clear();
         foreach (var move in moves)
         { 
             this.moves.Add(move);
@@ -73,13 +74,13 @@ public class PlayerMovements : NetworkBehaviour
         {
             fish.GetComponent<Rigidbody2D>().velocity = Vector3.zero;
             fish.GetComponent<Rigidbody2D>().AddForce(fish.transform.right.normalized 
-                                                      * 5f * Time.deltaTime);
+                                                      * 5f);
         }
         if (move == ServerInfos.moveList.Down)
         {
             fish.GetComponent<Rigidbody2D>().velocity = Vector3.zero;
             fish.GetComponent<Rigidbody2D>().AddForce(-fish.transform.right.normalized
-                                                      * 5f * Time.deltaTime);
+                                                      * 5f);
         }
         if (move == ServerInfos.moveList.Right)
         {
