@@ -19,17 +19,17 @@ public class ServerInfos : MonoBehaviour
         var cpt = 0;
         do
         {
-            bool poplink = true;
+            bool isNew = true;
             var pop = Random.Range(0, 4);
             foreach (var move in moves)
             {
                 if (move == pop)
                 {
-                    poplink = false;
+                    isNew = false;
                 }
             }
 
-            if (poplink)
+            if (isNew)
             {
                 moves[cpt] = pop;
                 cpt++;
