@@ -70,7 +70,7 @@ public class PlayerMovements : NetworkBehaviour
             }
         }
         
-        if ((int) move == 0)
+        if (move == ServerInfos.moveList.Top)
         {
             fish.GetComponent<Rigidbody2D>().velocity = Vector3.zero;
             fish.GetComponent<Rigidbody2D>().AddForce(fish.transform.right.normalized 
